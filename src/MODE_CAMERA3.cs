@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// Third camera mode counter, plus the offsets applied to its camera pivot. The mode advances by
+/// one on each click of Camera_button.
+/// </summary>
+public class MODE_CAMERA3 : MonoBehaviour {
+private RaycastHit hit;
+				public GameObject Camera_button;
+	public static int CAMERA_MODE3 = 0;
+	public GameObject Camera_PIVOT_ENTITY;
+		public static float pos_x3 = 0;
+			public static float pos_y3 = 1;
+			public static float pos_z3 = 0;
+			public static float rot_y3 = 0;
+
+	// Use this for initialization
+	void Start () {
+	pos_x3 = 0;
+			pos_y3 = 1;
+			pos_z3 = 0;
+			rot_y3 = 0;
+			// The statics outlive scene loads, so they are reset on every Start. Without this, the
+			// previous session's mode and offsets would carry over.
+			CAMERA_MODE3 = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The pivot is placed before this frame's click is handled, so values changed in this
+		// frame take effect on the next one.
+		Camera_PIVOT_ENTITY.transform.localPosition =new Vector3 (pos_x3,pos_y3,pos_z3);
+		Camera_PIVOT_ENTITY.transform.localEulerAngles =new Vector3 (0,rot_y3,0);
+	if (Input.GetMouseButtonUp(0))
+		{
+				var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(rayzz, out hit))
+				{
+			if (hit.collider.gameObject == Camera_button)
+					{
+			CAMERA_MODE3+=1;
+			
+					}
+				}
+
+		}
+		// The mode cycles through 0 to 10, and reaching 11 wraps it back to 0.
+		if (CAMERA_MODE3 == 11)
+		{
+		CAMERA_MODE3 = 0;
+		}
+	}
+}
