@@ -118,7 +118,6 @@ namespace UnityEngine
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 	}
 
 	public struct RaycastHit
@@ -133,7 +132,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray { origin = new Vector3(position.x, position.y, 0), direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = new Vector3(position.x, position.y, 0) };
 		}
 	}
 

@@ -18,7 +18,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void NextShowsTheNextCarModel()
+	public void BrowsingShowsTheNextCarModelAndWrapsBetweenCar2AndCar0()
 	{
 		PlayerPrefs.SetInt("Select_cars_enter", 0);
 		var scene = new Scene();
@@ -26,13 +26,7 @@ public class GameTests
 		Assert.Equal(1, Garaze.Select_Car);
 		Assert.True(scene.objects["Cars1"].activeSelf);
 		Assert.False(scene.objects["Cars0"].activeSelf);
-	}
-
-	[Fact]
-	public void BrowsingWrapsBetweenCar2AndCar0()
-	{
-		PlayerPrefs.SetInt("Select_cars_enter", 2);
-		var scene = new Scene();
+		scene.Click("Select_but_car1");
 		scene.Click("Select_but_car1");
 		Assert.Equal(0, Garaze.Select_Car);
 		scene.Click("Select_but_car0");
