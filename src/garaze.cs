@@ -48,41 +48,41 @@ ACTIVE_CARS_4 = PlayerPrefs.GetInt("ACTIVE_CARSSS_4", ACTIVE_CARS_4);
 ACTIVE_CARS_5 = PlayerPrefs.GetInt("ACTIVE_CARSSS_5", ACTIVE_CARS_5);
 
 new_game = PlayerPrefs.GetInt("new_game_moneys", new_game);
-		/////БЛОКИРОВКА МАШИН///////
+		/////КУПЛЕННЫЕ МАШИНЫ///////
 	
-			PlayerPrefs.SetInt("open_buy_car1", 0);
+			PlayerPrefs.SetInt("open_buy_car1", open_buy_car);
 		
 
 		
-			PlayerPrefs.SetInt("open_buy_car2", 0);
+			PlayerPrefs.SetInt("open_buy_car2", open_buy_car2);
 		
 
 		
-			PlayerPrefs.SetInt("open_buy_car3", 0);
+			PlayerPrefs.SetInt("open_buy_car3", open_buy_car3);
 		
 
 		
-			PlayerPrefs.SetInt("open_buy_car4", 0);
+			PlayerPrefs.SetInt("open_buy_car4", open_buy_car4);
 		
 		/////АКТИВНЫЕ МАШИНЫ///////
 		
-			PlayerPrefs.SetInt("ACTIVE_CARSSS_1", 0);
+			PlayerPrefs.SetInt("ACTIVE_CARSSS_1", ACTIVE_CARS_1);
 		
 
 		
-			PlayerPrefs.SetInt("ACTIVE_CARSSS_2", 0);
+			PlayerPrefs.SetInt("ACTIVE_CARSSS_2", ACTIVE_CARS_2);
 		
 
 		
-			PlayerPrefs.SetInt("ACTIVE_CARSSS_3", 0);
+			PlayerPrefs.SetInt("ACTIVE_CARSSS_3", ACTIVE_CARS_3);
 		
 
 		
-			PlayerPrefs.SetInt("ACTIVE_CARSSS_4", 0);
+			PlayerPrefs.SetInt("ACTIVE_CARSSS_4", ACTIVE_CARS_4);
 		
 
 		
-			PlayerPrefs.SetInt("ACTIVE_CARSSS_5", 0);
+			PlayerPrefs.SetInt("ACTIVE_CARSSS_5", ACTIVE_CARS_5);
 		
 	}
 	
@@ -469,24 +469,32 @@ if (Input.GetMouseButton(0))
 		Cars[3].SetActive(false);
 		Cars[4].SetActive(false);
 		}
-		// The browse index wraps around: stepping past 2 goes to 0, and stepping below 0 goes to
-		// 2.
-		if (Select_Car>=3)
+		if (Select_Car==3 | Select_Car==4)
+		{
+		Cars[0].SetActive(false);
+		Cars[1].SetActive(false);
+		Cars[2].SetActive(false);
+		Cars[3].SetActive(Select_Car==3);
+		Cars[4].SetActive(Select_Car==4);
+		}
+		// The browse index wraps around: stepping past 4 goes to 0, and stepping below 0 goes to
+		// 4.
+		if (Select_Car>=5)
 		{
 			Select_Car=0;
 		}
 		if (Select_Car<=-1)
 		{
-		Select_Car=2;
+		Select_Car=4;
 		}
 		// The S key resets progress. All unlock flags are cleared, the starter car becomes the
 		// selected and active car, and money and new_game are set to 0 and saved.
 		if (Input.GetKeyUp(KeyCode.S))
 		{
-		PlayerPrefs.SetInt("open_buy_car1", 0);
-		PlayerPrefs.SetInt("open_buy_car2", 0);
-		PlayerPrefs.SetInt("open_buy_car3", 0);
-		PlayerPrefs.SetInt("open_buy_car4", 0);
+		PlayerPrefs.SetInt("open_buy_car1", open_buy_car = 0);
+		PlayerPrefs.SetInt("open_buy_car2", open_buy_car2 = 0);
+		PlayerPrefs.SetInt("open_buy_car3", open_buy_car3 = 0);
+		PlayerPrefs.SetInt("open_buy_car4", open_buy_car4 = 0);
 		PlayerPrefs.SetInt("Select_cars_enter", 0);
 		Select_Car = 0;
 		PlayerPrefs.SetInt("Select_cars_enter", Select_Car);

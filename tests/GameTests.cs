@@ -18,7 +18,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void BrowsingShowsTheNextCarModelAndWrapsBetweenCar2AndCar0()
+	public void BrowsingShowsTheNextCarModelAndWrapsBetweenCar4AndCar0()
 	{
 		PlayerPrefs.SetInt("Select_cars_enter", 0);
 		var scene = new Scene();
@@ -28,9 +28,16 @@ public class GameTests
 		Assert.False(scene.objects["Cars0"].activeSelf);
 		scene.Click("Select_but_car1");
 		scene.Click("Select_but_car1");
+		Assert.Equal(3, Garaze.Select_Car);
+		Assert.True(scene.objects["Cars3"].activeSelf);
+		Assert.False(scene.objects["Cars2"].activeSelf);
+		Assert.True(scene.objects["Price_car2"].activeSelf);
+		scene.Click("Select_but_car1");
+		Assert.True(scene.objects["Cars4"].activeSelf);
+		scene.Click("Select_but_car1");
 		Assert.Equal(0, Garaze.Select_Car);
 		scene.Click("Select_but_car0");
-		Assert.Equal(2, Garaze.Select_Car);
+		Assert.Equal(4, Garaze.Select_Car);
 	}
 
 	[Fact]
@@ -110,7 +117,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void StartLoadsSavedProgressThenLocksTheStoredFlags()
+	public void StartLoadsSavedProgressAndKeepsItForTheNextVisit()
 	{
 		PlayerPrefs.SetInt("money_game", 4000);
 		PlayerPrefs.SetInt("Select_cars_enter", 2);
@@ -121,8 +128,9 @@ public class GameTests
 		Assert.Equal(4000, Garaze.Money);
 		Assert.Equal(2, Garaze.Select_Car);
 		Assert.Equal(1, Garaze.new_game);
-		Assert.Equal(0, PlayerPrefs.GetInt("open_buy_car2", -1));
-		Assert.Equal(0, PlayerPrefs.GetInt("ACTIVE_CARSSS_3", -1));
+		scene = new Scene();
+		Assert.Equal(1, PlayerPrefs.GetInt("open_buy_car2", -1));
+		Assert.Equal(1, PlayerPrefs.GetInt("ACTIVE_CARSSS_3", -1));
 		scene.Frame();
 		Assert.True(scene.objects["select_car_m"].activeSelf);
 		Assert.False(scene.objects["buy_car"].activeSelf);
