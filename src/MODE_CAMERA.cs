@@ -33,8 +33,8 @@ public class MODE_CAMERA : MonoBehaviour {
 		Camera_PIVOT_ENTITY.transform.localEulerAngles =new Vector3 (0,rot_y,0);
 	if (Input.GetMouseButtonUp(0))
 		{
-				var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(rayzz, out hit))
+				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray, out hit))
 				{
 			if (hit.collider.gameObject == Camera_button)
 					{

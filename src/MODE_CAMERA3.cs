@@ -33,8 +33,8 @@ private RaycastHit hit;
 		Camera_PIVOT_ENTITY.transform.localEulerAngles =new Vector3 (0,rot_y3,0);
 	if (Input.GetMouseButtonUp(0))
 		{
-				var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(rayzz, out hit))
+				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray, out hit))
 				{
 			if (hit.collider.gameObject == Camera_button)
 					{

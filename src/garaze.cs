@@ -28,7 +28,7 @@ public int ACTIVE_CARS_4 = 0;
 public int ACTIVE_CARS_5 = 0;
 public GameObject [] Price_car;
 public static int new_game = 0;
-private RaycastHit Hitg;
+private RaycastHit hit;
 
 	// Use this for initialization
 	void Start () {
@@ -94,10 +94,10 @@ Debug.Log("Select_cars_enter"+Select_Car);
 	// and each block tests for a different button.
 	if (Input.GetMouseButtonUp(0))
 		{
-				var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(rayzz, out Hitg))
+				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray, out hit))
 				{
-			if (Hitg.collider.gameObject == Select_but_car[0])
+			if (hit.collider.gameObject == Select_but_car[0])
 					{
 			// A value that goes out of range here is wrapped back further down in this Update.
 			Select_Car--;
@@ -107,10 +107,10 @@ Debug.Log("Select_cars_enter"+Select_Car);
 		}
 	if (Input.GetMouseButtonUp(0))
 		{
-				var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if (Physics.Raycast(rayzz, out Hitg))
+				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray, out hit))
 				{
-			if (Hitg.collider.gameObject == Select_but_car[1])
+			if (hit.collider.gameObject == Select_but_car[1])
 					{
 			Select_Car++;
 					}
@@ -119,10 +119,10 @@ Debug.Log("Select_cars_enter"+Select_Car);
 		}
 	if (Input.GetMouseButtonUp(0))
 		{
-						var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-						if (Physics.Raycast(rayzz, out Hitg))
+						var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+						if (Physics.Raycast(ray, out hit))
 						{
-			if (Hitg.collider.gameObject == buy_car)
+			if (hit.collider.gameObject == buy_car)
 						{
 			// The price check is strict, so a balance equal to the price is not enough. For
 			// example, with 5000 money car 2 (price 5000) stays locked, and with 5001 it unlocks
@@ -165,10 +165,10 @@ Debug.Log("Select_cars_enter"+Select_Car);
 
 	if (Input.GetMouseButtonUp(0))
 		{
-					var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-					if (Physics.Raycast(rayzz, out Hitg))
+					var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+					if (Physics.Raycast(ray, out hit))
 					{
-			if (Hitg.collider.gameObject == Active_car)
+			if (hit.collider.gameObject == Active_car)
 					{
 			// Activation keeps exactly one ACTIVE_CARS flag at 1. Flag n belongs to Select_Car
 			// n-1, so Select_Car 2 sets ACTIVE_CARS_3. Bought cars need their unlock flag to be
@@ -431,10 +431,10 @@ Debug.Log("Select_cars_enter"+Select_Car);
 // back_menu is pressed, not when the button is released.
 if (Input.GetMouseButton(0))
 		{
-						var rayzz = Camera.main.ScreenPointToRay(Input.mousePosition);
-						if (Physics.Raycast(rayzz, out Hitg))
+						var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+						if (Physics.Raycast(ray, out hit))
 						{
-			if (Hitg.collider.gameObject == back_menu)
+			if (hit.collider.gameObject == back_menu)
 						{
 						
 
