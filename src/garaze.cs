@@ -522,7 +522,7 @@ void OnGUI()
         {
 
             // Adding Money to an empty string turns the number into its text for display.
-            MONEY_GUI_TEXT.GetComponent <GUIText>().text = string.Empty + Money;
+            MONEY_GUI_TEXT.text = string.Empty + Money;
         }
 
 }

@@ -61,11 +61,6 @@ namespace UnityEngine
 	public class Component
 	{
 		public GameObject gameObject;
-
-		public T GetComponent<T>() where T : Component
-		{
-			return gameObject.GetComponent<T>();
-		}
 	}
 
 	public class MonoBehaviour : Component
